@@ -34,6 +34,8 @@ namespace OzLidarTemporalAnalyst
 
         void MainWindow_Closing(object sender, CancelEventArgs e)
         {
+            OzDevProxy.Instance.Disconnect();
+            Properties.Settings.Default.Save();
         }
     }
     #endregion

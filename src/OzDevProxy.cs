@@ -39,11 +39,9 @@ namespace OzLidarTemporalAnalyst
             {
                 // The port is fixed, so only URLString varies between units.
                 OzLidarBasicInfo basicInfo = _proxy.Connect(URLString, 59386);
+                ComputeParam = _proxy.GetComputeParam();
                 DevID = basicInfo.DevID;
                 DevName = basicInfo.DevName;
-                // If this call throws, DevID and DevName already hold the new unit's values even
-                // though Connect returns false.
-                ComputeParam = _proxy.GetComputeParam();
                 ret = true;
             }
             catch (Exception)

@@ -1,0 +1,8 @@
+namespace OzLidarTemporalAnalyst
+{
+    using System.Windows;
+
+    public partial class App : Application
+    {
+    }
+}
