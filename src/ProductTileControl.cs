@@ -36,8 +36,8 @@ namespace OzLidarTemporalAnalyst
            TextBlock tbxVersion = Template.FindName("tbxVersion", this) as TextBlock;
            // Reads the version of the running executable, not of the assembly that holds this
            // control.
-           Version dllVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
-           tbxVersion.Text = string.Format("V{0}.{1}.{2}", dllVersion.Major, dllVersion.Minor, dllVersion.Build);
+           Version version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+           tbxVersion.Text = string.Format("V{0}.{1}.{2}", version.Major, version.Minor, version.Build);
        }
     }
 }
