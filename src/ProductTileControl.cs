@@ -32,12 +32,12 @@ namespace OzLidarTemporalAnalyst
 
         public override void OnApplyTemplate()
         {
-           // The template must contain a TextBlock named tbxVersion.
-           TextBlock tbxVersion = Template.FindName("tbxVersion", this) as TextBlock;
-           // Reads the version of the running executable, not of the assembly that holds this
-           // control.
-           Version version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
-           tbxVersion.Text = string.Format("V{0}.{1}.{2}", version.Major, version.Minor, version.Build);
-       }
+            // The template must contain a TextBlock named tbxVersion.
+            TextBlock tbxVersion = Template.FindName("tbxVersion", this) as TextBlock;
+            // Reads the version of the running executable, not of the assembly that holds this
+            // control.
+            Version version = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            tbxVersion.Text = string.Format("V{0}.{1}.{2}", version.Major, version.Minor, version.Build);
+        }
     }
 }
